@@ -591,6 +591,10 @@ namespace Utilities
 							}
 						}
 
+				// A last record with no line ending after it still ends at the end of the input.
+				if ((state.fields.Count > 0) || (state.field.Length > 0))
+					process_EOR(ref data_table, ref state);
+
 				error_message =	String.Empty;
 				success =		true;
 				}
@@ -663,6 +667,10 @@ namespace Utilities
 							stream.Read();
 							}
 						}
+
+				// A last record with no line ending after it still ends at the end of the input.
+				if ((state.fields.Count > 0) || (state.field.Length > 0))
+					process_EOR(ref data_table, ref state);
 
 				error_message =	String.Empty;
 				success =		true;
