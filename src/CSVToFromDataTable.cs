@@ -571,7 +571,7 @@ namespace Utilities
 				data_table =	new DataTable();
 
 				using (StreamReader stream = new StreamReader(path))
-					while (stream.Peek() > 0)
+					while (stream.Peek() >= 0)
 						{
 						state.ch = (char)stream.Read();
 
@@ -650,7 +650,7 @@ namespace Utilities
 				data_table =	new DataTable();
 
 				using (StringReader stream = new StringReader(csv_buffer))
-					while (stream.Peek() > 0)
+					while (stream.Peek() >= 0)
 						{
 						state.ch = (char)stream.Read();
 

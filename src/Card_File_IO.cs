@@ -22,6 +22,8 @@ namespace Utilities
 			bool at_there = false;
 			error_message = string.Empty;
 			try {
+				// A stream already held is released first, so its handle does not stay open.
+				Dispose(ref error_message);
 				// CreateNew throws if the file already exists, so an existing card file is never
 				// overwritten here. FileShare.Read lets other readers in but blocks other writers.
 				fs = new FileStream(
@@ -41,12 +43,13 @@ namespace Utilities
 		
 		/// <summary>
 		/// Opens an existing file only; a missing path fails with the exception text in
-		/// error_message. Replaces fs without closing any stream already held.
+		/// error_message. A stream already held is released first.
 		/// </summary>
 		public bool open_file(string path, ref string error_message) {
 			bool at_there = false;
 			error_message = string.Empty;
 			try {
+				Dispose(ref error_message);
 				fs = new FileStream(
 					path,
 					FileMode.Open,
@@ -137,10 +140,11 @@ namespace Utilities
 			if (fs != null) {
 				try {
 					fs.Seek(file_offset, SeekOrigin.Begin);
-					// The count returned by Read is ignored, so success is true even if fewer than
-					// bytes_count bytes were read.
-					fs.Read(bytes, bytes_offset, bytes_count);
-					success = true;
+					// Fewer than bytes_count bytes, as past the end of the file, is a failure.
+					if (fs.Read(bytes, bytes_offset, bytes_count) == bytes_count)
+						success = true;
+					else
+						error_message = "End of file reached before all bytes were read";
 				}
 				catch (Exception exc) {
 					error_message = exc.Message;	

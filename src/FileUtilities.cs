@@ -276,8 +276,9 @@ namespace Utilities
 			string directory = Path.GetDirectoryName(filename);
 			bool success = false;
 			error_message = string.Empty;
-			// The directory must exist before the write test, or the probe file cannot be created.
-			if (!Directory.Exists(directory))
+			// The directory must exist before the write test, or the probe file cannot be created; a
+			// bare filename is written to the current directory.
+			if ((!string.IsNullOrEmpty(directory)) && (!Directory.Exists(directory)))
 			{
 				try {
 					Directory.CreateDirectory(directory);
