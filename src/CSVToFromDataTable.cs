@@ -138,8 +138,8 @@ namespace Utilities
 
 		public const char	CR =											(char)13;
 		public const char	ETX =											(char)3;
-		private static   string DEFAULT_EXCEL_RECORD_DELIMITER =			(((char)10).ToString());
-		private static   string DEFAULT_RECORD_DELIMITER =					(((char)13).ToString() + ((char)10).ToString());
+		private static   string DEFAULT_EXCEL_RECORD_DELIMITER =			LF.ToString();
+		private static   string DEFAULT_RECORD_DELIMITER =					CR.ToString() + LF.ToString();
 		private const    char	DEFAULT_FIELD_DELIMITER =					',';		// 1st argument in CSV/Excel lingo
 		private const    bool	DEFAULT_HAS_HEADER =						true;
 		private const    bool	DEFAULT_STRICT_RENDERING =					true;
@@ -193,8 +193,8 @@ namespace Utilities
 			state.advance = false;
 			found = false;
 
-			if ((state.ch == (char)13) ||	// CR
-				(state.ch == (char)10))		// LF
+			if ((state.ch == CR) ||
+				(state.ch == LF))
 				{
 				// A CR or LF inside a quoted field is data, not a record end.
 				if (state.quoted_field)
@@ -202,9 +202,9 @@ namespace Utilities
 
 				found = true;
 
-				if (state.ch == (char)13)	// CR
+				if (state.ch == CR)
 					{
-					if (state.next_ch == (char)10)		// LF
+					if (state.next_ch == LF)
 						{
 						ending = Ending.CRLF;
 						state.advance = true;
@@ -214,9 +214,9 @@ namespace Utilities
 					}
 				else
 					{
-					if (state.ch == (char)10)	// LF
+					if (state.ch == LF)
 						{
-						if (state.next_ch == (char)13)		// CR
+						if (state.next_ch == CR)
 							{
 							ending = Ending.LFCR;
 							state.advance = true;
@@ -423,8 +423,8 @@ namespace Utilities
 			state.advance = false;
 
 			/* <cr> or <lf> */
-			if ((state.ch == (char)13) ||
-				(state.ch == (char)10))
+			if ((state.ch == CR) ||
+				(state.ch == LF))
 				{
 				found = false;
 
@@ -432,13 +432,13 @@ namespace Utilities
 					state.field.Append(state.ch);
 				else
 					{
-					if (state.ch == (char)13)	// CR
+					if (state.ch == CR)
 						{
 						if (ending == Ending.CR_ONLY)
 							found = true;
 						else
 							if (ending == Ending.CRLF)
-								if (state.next_ch == (char)10)	// LF
+								if (state.next_ch == LF)
 									{
 									state.advance = true;
 									found = true;
@@ -446,13 +446,13 @@ namespace Utilities
 						}
 					else
 						{
-						if (state.ch == (char)10)	// LF
+						if (state.ch == LF)
 							{
 							if (ending == Ending.LF_ONLY)
 								found = true;
 							else
 								if (ending == Ending.LFCR)
-									if (state.next_ch == (char)13)	// CR
+									if (state.next_ch == CR)
 										{
 										state.advance = true;
 										found = true;
