@@ -697,19 +697,19 @@ namespace Utilities
 			// A null field writes nothing but the delimiter, so it reads back as an empty field.
 			if (field != null)
 				{
-				bool twice = false;
+				bool needs_qualifiers = false;
 
 				foreach (char ch in field)
 					{
 					temp.Append(ch);
 					if (terminals.Contains(ch))
-						twice = true;
+						needs_qualifiers = true;
 
 					if (ch == Text_Qualifier)
 						temp.Append(Text_Qualifier);
 					}
 
-				if (twice)
+				if (needs_qualifiers)
 					{
 					temp.Append(Text_Qualifier);
 					temp.Insert(0, Text_Qualifier);

@@ -19,7 +19,7 @@ namespace Utilities
 		/// A <see cref="System.String"/>
 		/// </param>
 		public bool create_file(string path, ref string error_message) {
-			bool at_there = false;
+			bool success = false;
 			error_message = string.Empty;
 			try {
 				// A stream already held is released first, so its handle does not stay open.
@@ -31,14 +31,14 @@ namespace Utilities
 					FileMode.CreateNew,
 					FileAccess.ReadWrite, 
 					FileShare.Read);
-				at_there = true;
+				success = true;
 			}
 			catch (Exception exc)
 			{
 				error_message = exc.Message;
-				at_there = false;
+				success = false;
 			}
-			return at_there;
+			return success;
 		} // public bool create_file(string path, ref string error_message)
 		
 		/// <summary>
@@ -46,7 +46,7 @@ namespace Utilities
 		/// error_message. A stream already held is released first.
 		/// </summary>
 		public bool open_file(string path, ref string error_message) {
-			bool at_there = false;
+			bool success = false;
 			error_message = string.Empty;
 			try {
 				Dispose(ref error_message);
@@ -55,14 +55,14 @@ namespace Utilities
 					FileMode.Open,
 					FileAccess.ReadWrite,
 					FileShare.Read);
-				at_there = true;
+				success = true;
 			}
 			catch (Exception exc)
 			{
 				error_message = exc.Message;
-				at_there = false;
+				success = false;
 			}
-			return at_there;
+			return success;
 		} // public bool open_file(string path, ref string error_message)
 
 		/// <summary>

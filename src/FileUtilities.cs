@@ -125,7 +125,7 @@ namespace Utilities
 				success = false;
 			}
 			return success;
-		} // // public bool retrieve_text_from_web(string web_url, ref string text, ref string error_message)
+		} // public bool retrieve_text_from_web(string web_url, ref string text, ref string error_message)
 	
 		/// <summary>
 		/// Uploads text to the given FTP url.
