@@ -17,11 +17,10 @@ namespace Utilities
 		public const int	RECTANGLE_OFFSET_Y = 36;
 
 		/// <summary>
-		/// One card width plus the left margin, 18 + 288 = 306, is the horizontal step between
-		/// cards.
+		/// One card width plus the left margin is the horizontal step between cards.
 		/// </summary>
-		public const int	CARDS_OFFSET_X =	18 + 288; // 306
-		public const int	CARDS_OFFSET_Y =	331;
+		public const int	CARDS_OFFSET_X =	X_OFFSET + CARD_WIDTH;
+		public const int	CARDS_OFFSET_Y =	CARD_HEIGHT;
 
 		public const int	CARDS_PER_PAGE =	6;
 

@@ -92,9 +92,9 @@ namespace Utilities
 		public static decimal							sheets =						1;
 		public static decimal							total_cards =					1;
 		public static string							path =							string.Empty;
-		public static int								version =						3;
+		public static int								version =						Constants.VERSION;
 		public static int								number_cards =					0;
-		public static int								cards_start_at =				128;
+		public static int								cards_start_at =				Constants.HEADER_SIZE;
 		public static Color								expected =						Color.Empty;
 	}
 }
